@@ -183,10 +183,8 @@ namespace calrivex.OpenSTAGE.Common
                 _btnFtypeChange = ct;
                 formInfos.m_btnFTypeChange = getBtnFType();
                 formInfos.m_Quality = _quality.ToString();
-                // ToString uses the current culture, but readXML parses with InvariantCulture.
-                // Under a comma-decimal locale, 1.5 is saved as "1,5", fails to parse, and the
-                // next load falls back to 1.0.
-                formInfos.m_Basezoom = _basezoom.ToString();
+                // Written with InvariantCulture, as readXML parses it.
+                formInfos.m_Basezoom = _basezoom.ToString(CultureInfo.InvariantCulture);
                 formInfos.m_Minsize = _minsize;
                 formInfos.m_Handlesize = _handlesize;
                 formInfos.m_OpenDirectory = _openDirectory;

@@ -425,13 +425,11 @@ namespace calrivex.OpenSTAGE.Common
             /// </summary>
             public void setSpaceInfo(float fTop, float fLeft, float fRight, float fBottom)
             {
-                // ToString uses the current culture, so a decimal comma can be written here.
-                // getSpaceInfo reads with InvariantCulture and would then reject the value or
-                // misread it.
-                _spaceTop = fTop.ToString();
-                _spaceLeft = fLeft.ToString();
-                _spaceRight = fRight.ToString();
-                _spaceBottom = fBottom.ToString();
+                // Written with InvariantCulture, as getSpaceInfo reads them.
+                _spaceTop = fTop.ToString(CultureInfo.InvariantCulture);
+                _spaceLeft = fLeft.ToString(CultureInfo.InvariantCulture);
+                _spaceRight = fRight.ToString(CultureInfo.InvariantCulture);
+                _spaceBottom = fBottom.ToString(CultureInfo.InvariantCulture);
             }
         }
         /// <summary>

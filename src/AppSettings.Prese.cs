@@ -334,9 +334,9 @@ namespace calrivex.OpenSTAGE.Common
                 // these two steps must stay in this order.
                 app.m_btnFTypeChange = this.getBtnFType();
                 // Numbers are written as strings through ToString. readXML parses them back and
-                // checks them there.
+                // checks them there. The zoom is written with InvariantCulture, as readXML reads it.
                 app.m_Quality = this._quality.ToString();
-                app.m_Basezoom = this._basezoom.ToString();
+                app.m_Basezoom = this._basezoom.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 app.m_Minsize = this._minsize.ToString();
                 app.m_Handlesize = this._handlesize.ToString();
                 app.m_MainFormType = new AdapterInfo.Showtype();

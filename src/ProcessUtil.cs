@@ -99,15 +99,17 @@ namespace calrivex.OpenSTAGE.Common
                     // WorkingDirectory empty.
                     Directory.SetCurrentDirectory(Path.GetDirectoryName(AllName));
 
-                    Process proc = new Process();
-                    // The single argument is wrapped in double quotes, so a value containing
-                    // spaces arrives as one argument.
-                    proc.StartInfo = new ProcessStartInfo(AllName, "\"" + cmd + "\"");
-                    proc.Start();
-                    // The result of the wait is ignored, so a slow start still returns true. A
-                    // program without a message loop makes WaitForInputIdle throw, and the catch
-                    // turns that into false.
-                    proc.WaitForInputIdle(30000); //30秒以内にアプリケーションの起動を確認
+                    using (Process proc = new Process())
+                    {
+                        // The single argument is wrapped in double quotes, so a value containing
+                        // spaces arrives as one argument.
+                        proc.StartInfo = new ProcessStartInfo(AllName, "\"" + cmd + "\"");
+                        proc.Start();
+                        // The result of the wait is ignored, so a slow start still returns true. A
+                        // program without a message loop makes WaitForInputIdle throw, and the catch
+                        // turns that into false.
+                        proc.WaitForInputIdle(30000); //30秒以内にアプリケーションの起動を確認
+                    }
                     bRet = true;
                 }
             }
@@ -140,10 +142,12 @@ namespace calrivex.OpenSTAGE.Common
                         cmdAll = cmdAll + "\"" + cmd + "\" ";
                     }
 
-                    Process proc = new Process();
-                    proc.StartInfo = new ProcessStartInfo(AllName, cmdAll);
-                    proc.Start();
-                    proc.WaitForInputIdle(30000); //30秒以内にアプリケーションの起動を確認
+                    using (Process proc = new Process())
+                    {
+                        proc.StartInfo = new ProcessStartInfo(AllName, cmdAll);
+                        proc.Start();
+                        proc.WaitForInputIdle(30000); //30秒以内にアプリケーションの起動を確認
+                    }
                     bRet = true;
                 }
             }

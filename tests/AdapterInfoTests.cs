@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using calrivex.OpenSTAGE.Common;
 using Xunit;
 
@@ -77,7 +79,7 @@ namespace calrivex.OpenSTAGE.Common.Tests
         [Fact]
         public void Prese_RoundTrip_KeepsSheetsBoundsAndFolder()
         {
-            string path = WriteSettings(AdapterInfo_prese.APPSETTINGS_FNAME, "<openstage_prese />");
+            string path = WriteSettings(AdapterInfo_prese.APPSETTINGS_FNAME, "<openstage_prese><basezoom>1.5</basezoom></openstage_prese>");
             AdapterInfo_prese prese = new AdapterInfo_prese(_default, path);
             prese.ProjectorSheet.Add("p1");
             prese.DocCameraSheet.Add("d1");
@@ -85,9 +87,20 @@ namespace calrivex.OpenSTAGE.Common.Tests
             prese.TracingSheet.Add("t2");
             prese.FormVLocation = new Point(5, 6);
 
-            prese.updateXML(new Rectangle(10, 20, 400, 300), _dir, FormType.ControlType.H2);
+            // 小数点がカンマのカルチャで保存しても縮尺値が失われないこと
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                prese.updateXML(new Rectangle(10, 20, 400, 300), _dir, FormType.ControlType.H2);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             AdapterInfo_prese reread = new AdapterInfo_prese(_default, path);
+            Assert.Equal(1.5f, reread.Basezoom);
             Assert.Equal(new[] { "p1" }, reread.ProjectorSheet);
             Assert.Equal(new[] { "d1" }, reread.DocCameraSheet);
             Assert.Equal(new[] { "t1", "t2" }, reread.TracingSheet);
