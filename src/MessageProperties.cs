@@ -836,11 +836,11 @@ namespace calrivex.OpenSTAGE.Common
                 // a name like "core_YYYYMM.log". The local clock is read here and again for the
                 // line stamp, so an entry written across a month boundary can carry a stamp from
                 // the next month.
-                string împath = System.IO.Path.Combine(Dir_Log, fileName + System.DateTime.Now.ToString("yyyyMM") + ".log");
+                string logPath = System.IO.Path.Combine(Dir_Log, fileName + System.DateTime.Now.ToString("yyyyMM") + ".log");
                 // The file is opened in append mode, so it is created on first use and never
                 // truncated. The encoding is fixed to Shift_JIS, so Japanese texts are stored in
                 // that code page, and characters outside it are replaced.
-                StreamWriter sw = new StreamWriter(împath, true,
+                StreamWriter sw = new StreamWriter(logPath, true,
                     System.Text.Encoding.GetEncoding("shift_jis"));
                 // The using block closes the file after each line, so other writers, or other
                 // processes using the same prefix, can open it between calls. Concurrent writes at
