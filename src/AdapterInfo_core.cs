@@ -338,7 +338,7 @@ namespace calrivex.OpenSTAGE.Common
 			/// <summary>
 			/// 右クリックの条件
 			/// </summary>
-			[XmlElement("rightclickcondition")]
+			[XmlElement(XML_ELE_RIGHTCLICK)]
 			public RightClick m_RightClick = new RightClick();
 
 			/// <summary>
