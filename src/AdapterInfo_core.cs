@@ -257,13 +257,11 @@ namespace calrivex.OpenSTAGE.Common
                 // A missing position element keeps the position the base class already holds.
                 if (xmlD.m_vpos != null)
                 {
-                    Point vpos = ConvertPoint(xmlD.m_vpos.PosX, xmlD.m_vpos.PosY);
-                    _formVLocation = vpos;
+                    _formVLocation = ConvertPoint(xmlD.m_vpos.PosX, xmlD.m_vpos.PosY);
                 }
                 if (xmlD.m_hpos != null)
                 {
-                    Point hpos = ConvertPoint(xmlD.m_hpos.PosX, xmlD.m_hpos.PosY);
-                    _formHLocation = hpos;
+                    _formHLocation = ConvertPoint(xmlD.m_hpos.PosX, xmlD.m_hpos.PosY);
                 }
                 setBtnFType(xmlD.m_btnFTypeChange);
 

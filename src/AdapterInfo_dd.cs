@@ -229,13 +229,11 @@ namespace calrivex.OpenSTAGE.Common
                 }
                 if (formInfos.m_vpos != null)
                 {
-                    Point pVertical = ConvertPoint(formInfos.m_vpos.PosX, formInfos.m_vpos.PosY);
-                    _formVLocation = pVertical;
+                    _formVLocation = ConvertPoint(formInfos.m_vpos.PosX, formInfos.m_vpos.PosY);
                 }
                 if (formInfos.m_hpos != null)
                 {
-                    Point pHorizontal = ConvertPoint(formInfos.m_hpos.PosX, formInfos.m_hpos.PosY);
-                    _formHLocation = pHorizontal;
+                    _formHLocation = ConvertPoint(formInfos.m_hpos.PosX, formInfos.m_hpos.PosY);
                 }
                 setBtnFType(formInfos.m_btnFTypeChange);
                 if (formInfos.m_ProjectorSettings != null && formInfos.m_ProjectorSettings.Length > 0)
@@ -278,9 +276,7 @@ namespace calrivex.OpenSTAGE.Common
         }
         private bool TryParseFloat(string src, out float dest)
         {
-            bool blRes = false;
-            blRes = float.TryParse(src, NumberStyles.Float, CultureInfo.InvariantCulture, out dest);
-            return blRes;
+            return float.TryParse(src, NumberStyles.Float, CultureInfo.InvariantCulture, out dest);
         }
 
         //書画カメラペイントのAppSettingの情報

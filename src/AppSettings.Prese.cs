@@ -290,7 +290,7 @@ namespace calrivex.OpenSTAGE.Common
                 if (app == null) { return false; }
 
                 // シート設定を一旦 クリア
-                List<AdapterInfo.SheetAddress> sheets = new List<AdapterInfo.SheetAddress>(); ;
+                List<AdapterInfo.SheetAddress> sheets = new List<AdapterInfo.SheetAddress>();
                 // プロジェクター用シート設定
                 foreach (string s in this._projectorSheet)
                 {
@@ -302,7 +302,7 @@ namespace calrivex.OpenSTAGE.Common
                 }
                 app.m_ProjectorSettings = sheets.ToArray();
                 // 書画カメラ用シート設定
-                sheets = new List<AdapterInfo.SheetAddress>(); ;
+                sheets = new List<AdapterInfo.SheetAddress>();
                 foreach (string s in this._docCameraSheet)
                 {
                     AdapterInfo.SheetAddress sa = new AdapterInfo.SheetAddress();
@@ -312,7 +312,7 @@ namespace calrivex.OpenSTAGE.Common
                 app.m_DocCameraSettings = sheets.ToArray();
 
                 // Tracing用シート設定
-                sheets = new List<AdapterInfo.SheetAddress>(); ;
+                sheets = new List<AdapterInfo.SheetAddress>();
                 foreach (string s in this._tracingSheet)
                 {
                     AdapterInfo.SheetAddress sa = new AdapterInfo.SheetAddress();
@@ -409,14 +409,12 @@ namespace calrivex.OpenSTAGE.Common
                 if (app.m_vpos != null)
                 {
                     // The form positions change only when their elements are present in the file.
-                    Point p = this.ConvertPoint(app.m_vpos.PosX, app.m_vpos.PosY);
-                    this._formVLocation = p;
+                    this._formVLocation = this.ConvertPoint(app.m_vpos.PosX, app.m_vpos.PosY);
                 }
                 //フォーム位置修正
                 if (app.m_hpos != null)
                 {
-                    Point p = this.ConvertPoint(app.m_hpos.PosX, app.m_hpos.PosY);
-                    this._formHLocation = p;
+                    this._formHLocation = this.ConvertPoint(app.m_hpos.PosX, app.m_hpos.PosY);
                 }
                 // プレゼン時の縮小最適化フォーム不透明状態にする
                 this.setBtnFType(app.m_btnFTypeChange);
@@ -499,14 +497,11 @@ namespace calrivex.OpenSTAGE.Common
         /// <returns></returns>
         private bool TryParseFloat(string src, out  float dest)
         {
-            bool bRet = false;
             // NumberStyles.Float allows surrounding whitespace, a leading sign, a decimal point
             // and an exponent, but no thousands separators. For example, "1.5e1" gives 15, while
             // "1,5" fails and dest is set to 0.
-            bRet = float.TryParse(src, System.Globalization.NumberStyles.Float,
+            return float.TryParse(src, System.Globalization.NumberStyles.Float,
                 System.Globalization.CultureInfo.InvariantCulture, out dest);
-
-            return bRet;
         }
 
 

@@ -99,8 +99,7 @@ namespace calrivex.OpenSTAGE.Common
 			TT_SEC_BOTTOM = "BOTTOM";
 			// The order is TOP, MIDDLE, BOTTOM. A section missing from this array is never handed
 			// to TextHelper by ReadIniFile, even if it has a getter.
-			string[] secs = {TT_SEC_TOP,TT_SEC_MIDDLE,TT_SEC_BOTTOM};
-			Sections = secs;
+			Sections = new string[] {TT_SEC_TOP,TT_SEC_MIDDLE,TT_SEC_BOTTOM};
 
 			// ReadIniFile does not use this name by itself. A caller has to pass it, or one of the
 			// derived classes' names such as TT_DD_FNAME, as the fileName argument.

@@ -779,14 +779,8 @@ namespace calrivex.OpenSTAGE.Common
         /// <returns>選択結果</returns>
         public static DialogResult ShowQuestMessage(IntPtr coreHandle, string strMessage, MessageBoxButtons btn)
         {
-            // The initial value is always overwritten by MessageBox.Show. It is never what the
-            // method returns.
-            DialogResult result = DialogResult.Cancel;
-
             // メッセージを出力
-            result = MessageBox.Show(strMessage, GetMessage(MSG_KEYINF_TITLE), btn, MessageBoxIcon.Information);
-
-            return result;
+            return MessageBox.Show(strMessage, GetMessage(MSG_KEYINF_TITLE), btn, MessageBoxIcon.Information);
         }
 
         /// <summary>
@@ -798,9 +792,6 @@ namespace calrivex.OpenSTAGE.Common
         /// <returns>選択結果</returns>
         public static DialogResult ShowQuestMessage(IntPtr coreHandle, string strMessage, MessageBoxButtons btn, Form ownerWIndow)
         {
-            // Same here: the initial value never reaches the caller.
-            DialogResult result = DialogResult.Cancel;
-
             // Going through IWin32Window gives the Handle that both SetForegroundWindow and the
             // owner overload of MessageBox.Show take. A null ownerWIndow throws at the next line,
             // before any box is shown.
@@ -812,8 +803,7 @@ namespace calrivex.OpenSTAGE.Common
             SetForegroundWindow(win.Handle);
 
             // メッセージを出力
-            result = MessageBox.Show(win, strMessage, GetMessage(MSG_KEYINF_TITLE), btn, MessageBoxIcon.Information);
-            return result;
+            return MessageBox.Show(win, strMessage, GetMessage(MSG_KEYINF_TITLE), btn, MessageBoxIcon.Information);
         }
         #endregion
 
